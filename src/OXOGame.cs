@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 using System.IO;
 #endregion
 
@@ -654,7 +653,7 @@ namespace LorneRo
             projectionMatrix = Matrix.CreatePerspectiveFieldOfView(
             MathHelper.ToRadians(45.0f), aspectRatio, 0.01f, 1000.0f);
             // Allow this component to listen for the Exiting event.
-            Exiting += new EventHandler(OXOGame_Exiting);
+            Exiting += OXOGame_Exiting;
             
             base.Initialize();
         }
@@ -732,10 +731,10 @@ namespace LorneRo
             menuSprite = new SpriteBatch(graphics.GraphicsDevice);
             bkBatch = new SpriteBatch(graphics.GraphicsDevice);
             spriteFont = Content.Load<SpriteFont>("Tahoma 16 Bold");
-            lineEffect = new BasicEffect(graphics.GraphicsDevice, null);
+            lineEffect = new BasicEffect(graphics.GraphicsDevice);
             lineEffect.VertexColorEnabled = true;
 
-            lineVertexDeclaration = new VertexDeclaration(graphics.GraphicsDevice, VertexPositionColor.VertexElements);
+            lineVertexDeclaration = VertexPositionColor.VertexDeclaration;
 
             // Any failure here, including a missing save file, is caught and ignored, and the game
             // starts at the menu. Pieces read before the failure are kept.
@@ -1011,15 +1010,15 @@ namespace LorneRo
             bkBatch.Begin();
             bkBatch.Draw(Content.Load<Texture2D>("bkgame"), destinationRectangle, Color.White);
             bkBatch.End();
-            graphics.GraphicsDevice.RenderState.AlphaBlendEnable = true;
+            graphics.GraphicsDevice.BlendState = BlendState.AlphaBlend;
             // Draw the background game grid
             for (int i = models.Length-1; i >= 0; i--)
             {
                 DrawModel(models[i], modelWorldTransforms[i], modelAbsoluteBoneTransforms[i],0.2f,i);
             }
             // Culling is turned off so both sides of the piece meshes are drawn.
-            graphics.GraphicsDevice.RenderState.CullMode = CullMode.None;
-            graphics.GraphicsDevice.RenderState.DepthBufferEnable = true;
+            graphics.GraphicsDevice.RasterizerState = RasterizerState.CullNone;
+            graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
             // Draw pieces
             for (int i = 0; i < modelsPlay.Count; i++)
             {
@@ -1041,37 +1040,33 @@ namespace LorneRo
             if (pickedModelId != -1)
             {
                 GraphicsDevice device = graphics.GraphicsDevice;
-                RenderState renderState = device.RenderState;
                 lineEffect.Projection = projectionMatrix;
                 lineEffect.View = viewMatrix;
-                lineEffect.Begin();
-                lineEffect.CurrentTechnique.Passes[0].Begin();
-                device.VertexDeclaration = lineVertexDeclaration;
+                lineEffect.CurrentTechnique.Passes[0].Apply();
                 device.DrawUserPrimitives(
-                        PrimitiveType.TriangleList, pickedTriangle, 0, 1);
-                lineEffect.CurrentTechnique.Passes[0].End();
-                lineEffect.End();
+                        PrimitiveType.TriangleList, pickedTriangle, 0, 1, lineVertexDeclaration);
             }
         }
 
         // Manage size of menu options, brush and size setter
         private void DrawMenu()
         {
-            menuSprite.Begin();
+            // XNA 3.1 sprites blend without premultiplied alpha, which the menu's fade relies on.
+            menuSprite.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             Texture2D texture = Content.Load<Texture2D>("Artwork/Menu/menu");
             // The menu's alpha follows menupos, clamped to a byte.
-            menuSprite.Draw(texture, new Vector2(243, (int)120), new Color(255,255,255,(byte)MathHelper.Clamp(menupos, 0, 255)));
+            menuSprite.Draw(texture, new Vector2(243, (int)120), new Color(255,255,255,(int)MathHelper.Clamp(menupos, 0, 255)));
             //Draw the level on the menu, depending on the current number
             switch(level)
             {
                 case 1: texture = Content.Load<Texture2D>("Artwork/Menu/level");
-                    menuSprite.Draw(texture, new Vector2(534, (int)310), new Color(255, 255, 255, (byte)MathHelper.Clamp(menupos, 0, 255))); 
+                    menuSprite.Draw(texture, new Vector2(534, (int)310), new Color(255, 255, 255, (int)MathHelper.Clamp(menupos, 0, 255))); 
                     break;
                 case 2: texture = Content.Load<Texture2D>("Artwork/Menu/level");
-                    menuSprite.Draw(texture, new Vector2(534, (int)337), new Color(255, 255, 255, (byte)MathHelper.Clamp(menupos, 0, 255)));
+                    menuSprite.Draw(texture, new Vector2(534, (int)337), new Color(255, 255, 255, (int)MathHelper.Clamp(menupos, 0, 255)));
                     break;
                 case 3: texture = Content.Load<Texture2D>("Artwork/Menu/level");
-                    menuSprite.Draw(texture, new Vector2(534, (int)365), new Color(255, 255, 255, (byte)MathHelper.Clamp(menupos, 0, 255)));
+                    menuSprite.Draw(texture, new Vector2(534, (int)365), new Color(255, 255, 255, (int)MathHelper.Clamp(menupos, 0, 255)));
                     break;
                 default:
                     break;

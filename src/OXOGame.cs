@@ -853,6 +853,9 @@ namespace LorneRo
                 {
                     closestIntersection = result.Value;
                     pickedModelId = i;
+                    pickedTriangle[0].Position = vertex1;
+                    pickedTriangle[1].Position = vertex2;
+                    pickedTriangle[2].Position = vertex3;
                 }
             }
         }
@@ -1035,8 +1038,8 @@ namespace LorneRo
         // Draw highlight shape when hovering over a game grid spot
         private void DrawPickedTriangle()
         {
-            // Draws only when a cell is under the cursor. pickedTriangle keeps its zero vertices,
-            // since the hit vertices are not copied into it.
+            // Draws only when a cell is under the cursor: pickedTriangle holds the nearest hit
+            // triangle's world-space corners from UpdatePicking.
             if (pickedModelId != -1)
             {
                 GraphicsDevice device = graphics.GraphicsDevice;
@@ -1175,6 +1178,7 @@ namespace LorneRo
         private void HandleInput(){
             // Allows the game to exit
             currentKeyboardState = Keyboard.GetState();
+            currentGamePadState = GamePad.GetState(PlayerIndex.One);
             // The same gamepad Back test is reused for exit, fullscreen and menu. Pressing Back
             // satisfies all of them.
             if (currentKeyboardState.IsKeyDown(Keys.Escape) || currentGamePadState.Buttons.Back == Microsoft.Xna.Framework.Input.ButtonState.Pressed) 
@@ -1184,6 +1188,8 @@ namespace LorneRo
                 graphics.IsFullScreen = true;
             if (currentKeyboardState.IsKeyDown(Keys.F2) || currentGamePadState.Buttons.Back == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
                 graphics.IsFullScreen = false;
+            // A change of IsFullScreen takes effect only when it is applied.
+            graphics.ApplyChanges();
 
             if(currentKeyboardState.IsKeyDown(Keys.N) || currentGamePadState.Buttons.Back == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
             {

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Reflection;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -70,6 +71,12 @@ namespace LorneRo.Tests
                 game.RunOneFrame();
                 game.RunOneFrame();
                 Assert.Equal(cell, Get<int>(game, "pickedModelId"));
+                // The triangle drawn under the cursor is one of that cell's
+                foreach (VertexPositionColor corner in Get<VertexPositionColor[]>(game, "pickedTriangle"))
+                {
+                    Assert.Equal(centre.Y, corner.Position.Y, 3);
+                    Assert.InRange(Vector3.Distance(corner.Position, centre), 0.1f, 0.35f);
+                }
             }
         }
     }

@@ -580,11 +580,6 @@ namespace LorneRo
             //If the game needs does not have an item for the player and the opponent in the same position then add it
             if(!modelsIndex.ContainsValue(id)) 
             {
-                //If the number of pieces reaches the maximum number of moves, the game is a draw
-                if (modelsPlay.Count >= maxmoves - 1)
-                {
-                    ResultGame(2);
-                }
                 //Seperate the layer, row and column numbers for cubic graph purposes
                 int zindex = 0;
                 float ypos = 0.7f;
@@ -626,6 +621,11 @@ namespace LorneRo
                     // The opponent only replies after a player move that did not win. The early
                     // return above keeps it from moving once the game is over.
                     OppMove();
+                    //If the pieces reach the maximum number of moves and the opponent's reply made no line, the game is a draw
+                    if (modelsPlay.Count >= maxmoves && !lost)
+                    {
+                        ResultGame(2);
+                    }
                 }
                 else
                     //Add piece to the opponent's set of pieces
@@ -740,7 +740,7 @@ namespace LorneRo
             // starts at the menu. Pieces read before the failure are kept.
             try
             {
-                FileStream fs = new FileStream("savegame.dat", FileMode.Open);
+                using FileStream fs = new FileStream("savegame.dat", FileMode.Open);
                 BinaryReader br = new BinaryReader(fs);
                 playerpieces = ReadPieces(br);
                 opppieces = ReadPieces(br);

@@ -172,6 +172,14 @@ namespace LorneRo.Tests
                 game.RunOneFrame();
                 Assert.Equal(new[] { 0, 1, 0 }, Scores(game));
             }
+            // A line made with the tenth piece is the result alone, not a draw as well
+            Save("1,2,2 0,1,1 1,0,2 1,2,0", "2,2,0 2,2,1 0,2,1 2,0,0", 3, 10, 1);
+            using (OXOGame game = Start())
+            {
+                Play(game, 6);
+                game.RunOneFrame();
+                Assert.Equal(new[] { 0, 0, 1 }, Scores(game));
+            }
         }
 
         [Fact]

@@ -175,8 +175,6 @@ namespace LorneRo
             int tzindex = 0;
             String tznext = "";
 
-            int ddindex = 0;
-            String ddnext = "";
 
             //For every layer of 3 x 3 pieces
             for (int z = 0; (z < 3) && (!win); z++)
@@ -190,9 +188,9 @@ namespace LorneRo
                     // If the row is incomplete, cnext holds the last cell that player lacks. When
                     // cindex is 2 there is exactly one such cell, so that cell is the one that
                     // completes the row.
-                    if (player.Contains("" + z + "," + y + "," + 0)) cindex++; else cnext = "" + z + "," + y + "," + 0; ;
-                    if (player.Contains("" + z + "," + y + "," + 1)) cindex++; else cnext = "" + z + "," + y + "," + 1; ;
-                    if (player.Contains("" + z + "," + y + "," + 2)) cindex++; else cnext = "" + z + "," + y + "," + 2; ;
+                    if (player.Contains("" + z + "," + y + "," + 0)) cindex++; else cnext = "" + z + "," + y + "," + 0;
+                    if (player.Contains("" + z + "," + y + "," + 1)) cindex++; else cnext = "" + z + "," + y + "," + 1;
+                    if (player.Contains("" + z + "," + y + "," + 2)) cindex++; else cnext = "" + z + "," + y + "," + 2;
                     //If there are 3 pieces in the row and this is being checked in the context of a game ending condition
                     if (cindex == 3 && !nextmove)
                     {
@@ -598,10 +596,10 @@ namespace LorneRo
                 }
                 // mod_id is a float, so mod_id / 3 is float division and the Floor is what turns
                 // it into a whole row number.
-                int xpos = (int)(mod_id - (int)Math.Floor((double)(mod_id / 3)) * 3);
-                float zpos = -0.5f + (mod_id - (float)Math.Floor((double)(mod_id / 3)) * 3) * 0.5f;
-                int ypos2 = (int)Math.Floor((double)(mod_id / 3));
-                float ypos3 = 0.5f - (float)Math.Floor((double)(mod_id / 3)) * 0.5f;
+                int xpos = (int)(mod_id - (int)Math.Floor(mod_id / 3) * 3);
+                float zpos = -0.5f + (mod_id - (float)Math.Floor(mod_id / 3) * 3) * 0.5f;
+                int ypos2 = (int)Math.Floor(mod_id / 3);
+                float ypos3 = 0.5f - (float)Math.Floor(mod_id / 3) * 0.5f;
                 //Add the model to the list of playing pieces, map the game position to an id
                 modelsPlay.Add(mod);
                 modelsIndex.Add(modelsPlay.Count - 1, id);
@@ -1058,18 +1056,18 @@ namespace LorneRo
             menuSprite.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             Texture2D texture = Content.Load<Texture2D>("Artwork/Menu/menu");
             // The menu's alpha follows menupos, clamped to a byte.
-            menuSprite.Draw(texture, new Vector2(243, (int)120), new Color(255,255,255,(int)MathHelper.Clamp(menupos, 0, 255)));
+            menuSprite.Draw(texture, new Vector2(243, 120), new Color(255,255,255,MathHelper.Clamp(menupos, 0, 255)));
             //Draw the level on the menu, depending on the current number
             switch(level)
             {
                 case 1: texture = Content.Load<Texture2D>("Artwork/Menu/level");
-                    menuSprite.Draw(texture, new Vector2(534, (int)310), new Color(255, 255, 255, (int)MathHelper.Clamp(menupos, 0, 255))); 
+                    menuSprite.Draw(texture, new Vector2(534, 310), new Color(255, 255, 255, MathHelper.Clamp(menupos, 0, 255))); 
                     break;
                 case 2: texture = Content.Load<Texture2D>("Artwork/Menu/level");
-                    menuSprite.Draw(texture, new Vector2(534, (int)337), new Color(255, 255, 255, (int)MathHelper.Clamp(menupos, 0, 255)));
+                    menuSprite.Draw(texture, new Vector2(534, 337), new Color(255, 255, 255, MathHelper.Clamp(menupos, 0, 255)));
                     break;
                 case 3: texture = Content.Load<Texture2D>("Artwork/Menu/level");
-                    menuSprite.Draw(texture, new Vector2(534, (int)365), new Color(255, 255, 255, (int)MathHelper.Clamp(menupos, 0, 255)));
+                    menuSprite.Draw(texture, new Vector2(534, 365), new Color(255, 255, 255, MathHelper.Clamp(menupos, 0, 255)));
                     break;
                 default:
                     break;
@@ -1079,10 +1077,10 @@ namespace LorneRo
             {
                 case 1: texture = Content.Load<Texture2D>("Artwork/Menu/marker");
                     // These highlights use a fixed colour, so they do not fade with the menu.
-                    menuSprite.Draw(texture, new Vector2(315, (int)319), Color.Snow); 
+                    menuSprite.Draw(texture, new Vector2(315, 319), Color.Snow); 
                     break;
                 case 2: texture = Content.Load<Texture2D>("Artwork/Menu/marker");
-                    menuSprite.Draw(texture, new Vector2(406, (int)319), Color.Snow); 
+                    menuSprite.Draw(texture, new Vector2(406, 319), Color.Snow); 
                     break;
                 default:
                     break;
@@ -1093,13 +1091,13 @@ namespace LorneRo
                 // Only the three menu values 10, 20 and 27 have a highlight. A loaded save with
                 // any other value shows none.
                 case 10: texture = Content.Load<Texture2D>("Artwork/Menu/moves");
-                    menuSprite.Draw(texture, new Vector2(328, (int)487), Color.Snow); 
+                    menuSprite.Draw(texture, new Vector2(328, 487), Color.Snow); 
                     break;
                 case 20: texture = Content.Load<Texture2D>("Artwork/Menu/moves");
-                    menuSprite.Draw(texture, new Vector2(458, (int)487), Color.Snow); 
+                    menuSprite.Draw(texture, new Vector2(458, 487), Color.Snow); 
                     break;
                 case 27: texture = Content.Load<Texture2D>("Artwork/Menu/moves");
-                    menuSprite.Draw(texture, new Vector2(583, (int)487), Color.Snow); 
+                    menuSprite.Draw(texture, new Vector2(583, 487), Color.Snow); 
                     break;
                 default:
                     break;
@@ -1110,13 +1108,8 @@ namespace LorneRo
         //Place the player's piece on the picked grid position when the mouse is clicked
        private void DrawText()
         {
-            Vector2 size = new Vector2(1, 1);
             if (gamemode && pickedModelId != -1)
             {
-                // location is calculated but not used for drawing in this method.
-                Vector2 location = cursor.Position;
-                location.Y = location.Y + 32;
-                location -= spriteFont.MeasureString(pickedModelId.ToString()) / 2;
                 // A piece is placed on every frame the left button is held over a cell. AddItem
                 // ignores repeats on the same cell.
                 if (Mouse.GetState().LeftButton == ButtonState.Pressed)
@@ -1281,14 +1274,14 @@ namespace LorneRo
                 // Movement is scaled by four times the window size and then by 20 below. Dragging
                 // a full window width adds 0.25 to currx, or 5 degrees of rotation, on each
                 // update.
-                currx += (float)(oldcurrx - state.X) / ((float)this.Window.ClientBounds.Width*4);
-                curry += (float)(oldcurry - state.Y) / ((float)this.Window.ClientBounds.Height*4);
+                currx += (oldcurrx - state.X) / (this.Window.ClientBounds.Width*4);
+                curry += (oldcurry - state.Y) / (this.Window.ClientBounds.Height*4);
                 cameraRotation = currx * 20;
                 cameraArc = curry * 20;
             }
             // The distance comes straight from the wheel's running total: 0 gives 4.08, +1200
             // gives 2.88, and the clamp holds it between 1.2 and 10.
-            cameraDistance = (float)state.ScrollWheelValue * -0.001f + 4.08f;
+            cameraDistance = state.ScrollWheelValue * -0.001f + 4.08f;
             cameraDistance = MathHelper.Clamp(cameraDistance, 1.2f, 10f); 
             Matrix orbit = Matrix.CreateLookAt(new Vector3(0, 0, -cameraDistance),
             Vector3.Zero, Vector3.Up);

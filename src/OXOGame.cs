@@ -60,7 +60,7 @@ namespace LorneRo
 
         Matrix viewMatrix;
         Matrix projectionMatrix;
-        float cameraArc = -30;
+        float cameraArc = CameraDefaultArc;
         float cameraRotation = 45.2f;
         float cameraDistance = 1.08f;
 
@@ -1257,7 +1257,7 @@ namespace LorneRo
             float timeDifference = (float)gameTime.ElapsedGameTime.TotalMilliseconds;
             // The gamepad arc is overwritten by the drag code below on any update where drag is
             // set.
-            cameraArc += currentGamePadState.ThumbSticks.Right.Y * timeDifference * 0.1f;
+            cameraArc += currentGamePadState.ThumbSticks.Right.Y * timeDifference * CameraRotateSpeed;
             cameraArc = MathHelper.Clamp(cameraArc, -90.0f, 90.0f);
             
             MouseState state = Mouse.GetState();
@@ -1282,7 +1282,7 @@ namespace LorneRo
             // The distance comes straight from the wheel's running total: 0 gives 4.08, +1200
             // gives 2.88, and the clamp holds it between 1.2 and 10.
             cameraDistance = state.ScrollWheelValue * -0.001f + 4.08f;
-            cameraDistance = MathHelper.Clamp(cameraDistance, 1.2f, 10f); 
+            cameraDistance = MathHelper.Clamp(cameraDistance, CameraMinDistance, CameraMaxDistance); 
             Matrix orbit = Matrix.CreateLookAt(new Vector3(0, 0, -cameraDistance),
             Vector3.Zero, Vector3.Up);
             // Create view matrix using spherical coordinates.

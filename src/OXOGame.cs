@@ -26,7 +26,7 @@ namespace LorneRo
         const float CameraDefaultDistance = 3.5f;
 
         GraphicsDeviceManager graphics;
-        int menupos = 0;
+        int menualpha = 0;
         bool menumode = true;
         bool menushow = true;
         int maxmoves = 27;
@@ -497,17 +497,17 @@ namespace LorneRo
         public void MoveTo(int id)
         {
             Model mod;
-            String playermarker = "";
+            String oppmarker = "";
             switch (marker)
             {
                 // The opponent's model is the opposite of the player's: marker 1 gives the player
-                // "o" (see DrawText) and the opponent "x".
-                case 1: playermarker = "x"; break;
-                case 2: playermarker = "o"; break;
+                // "o" (see PlacePlayerPiece) and the opponent "x".
+                case 1: oppmarker = "x"; break;
+                case 2: oppmarker = "o"; break;
                 default:
                     break;
             }
-            mod = Content.Load<Model>(playermarker);
+            mod = Content.Load<Model>(oppmarker);
             AddItem(mod, id, false);
         }
         public void ClearItems()
@@ -579,38 +579,38 @@ namespace LorneRo
             if(!modelsIndex.ContainsValue(id)) 
             {
                 //Seperate the layer, row and column numbers for cubic graph purposes
-                int zindex = 0;
+                int layer = 0;
                 float ypos = 0.7f;
                 float mod_id = id;
                 if (mod_id >= 18)
                 {
                     mod_id = mod_id - 18;
-                    zindex = zindex + 2;
+                    layer = layer + 2;
                     ypos = ypos + (-0.7f * 2);
                 }
                 else if (mod_id >= 9)
                 {
                     mod_id = mod_id - 9;
-                    zindex++;
+                    layer++;
                     ypos = ypos + (-0.7f);
                 }
                 // mod_id is a float, so mod_id / 3 is float division and the Floor is what turns
                 // it into a whole row number.
-                int xpos = (int)(mod_id - (int)Math.Floor(mod_id / 3) * 3);
-                float zpos = -0.5f + (mod_id - (float)Math.Floor(mod_id / 3) * 3) * 0.5f;
-                int ypos2 = (int)Math.Floor(mod_id / 3);
-                float ypos3 = 0.5f - (float)Math.Floor(mod_id / 3) * 0.5f;
+                int column = (int)(mod_id - (int)Math.Floor(mod_id / 3) * 3);
+                float xpos = -0.5f + (mod_id - (float)Math.Floor(mod_id / 3) * 3) * 0.5f;
+                int row = (int)Math.Floor(mod_id / 3);
+                float zpos = 0.5f - (float)Math.Floor(mod_id / 3) * 0.5f;
                 //Add the model to the list of playing pieces, map the game position to an id
                 modelsPlay.Add(mod);
                 modelsIndex.Add(modelsPlay.Count - 1, id);
                 //Adjust the 3D position of the newly added item based on the index at which it is located
-                modelWorldTransformsPlay.Add(Matrix.CreateTranslation(new Vector3(zpos , ypos, ypos3)));
+                modelWorldTransformsPlay.Add(Matrix.CreateTranslation(new Vector3(xpos, ypos, zpos)));
                 modelAbsoluteBoneTransformsPlay.Add(new Matrix[modelsPlay[modelsPlay.Count - 1].Bones.Count]);
                 modelsPlay[modelsPlay.Count - 1].CopyAbsoluteBoneTransformsTo(modelAbsoluteBoneTransformsPlay[modelAbsoluteBoneTransformsPlay.Count - 1]);
                 if (player)
                 {
                     //Add to the players current pieces and if this completes a winning setup then show the result, otherwise let opponent move
-                    playerpieces.Add(xpos + "," + zindex + "," + ypos2);
+                    playerpieces.Add(column + "," + layer + "," + row);
                     if (CheckStatus(ref playerpieces, ref opppieces, false) == "True")
                     {
                         ResultGame(1);
@@ -627,7 +627,7 @@ namespace LorneRo
                 }
                 else
                     //Add piece to the opponent's set of pieces
-                    opppieces.Add(xpos + "," + zindex + "," + ypos2);
+                    opppieces.Add(column + "," + layer + "," + row);
             }
         }
         #endregion
@@ -756,7 +756,7 @@ namespace LorneRo
                     String value = "";
                     switch (marker)
                 {
-                    // Same mapping as in DrawText, so the player's pieces reload with the player's
+                    // Same mapping as in PlacePlayerPiece, so the player's pieces reload with the player's
                     // model.
                     case 1: value = "o"; break;
                     case 2: value = "x"; break;
@@ -796,23 +796,23 @@ namespace LorneRo
         protected override void Update(GameTime gameTime)
         {
             //menumode signals that the menu has been opened,
-            //menupos is the current opacity of the menu
+            //menualpha is the current opacity of the menu
             if (menumode)
             {
                 //Speed of expanding screen
-                menupos += 20;
-                if (menupos > 255)
-                    menupos = 255;
+                menualpha += 20;
+                if (menualpha > 255)
+                    menualpha = 255;
             }
             else
             {
                 //Speed of contracting screen
-                menupos -= 20;
-                if (menupos < 0)
+                menualpha -= 20;
+                if (menualpha < 0)
                 {
                     // The menu stops drawing only after it has fully faded out.
                     menushow = false;
-                    menupos = 0;
+                    menualpha = 0;
                 }
             }
             HandleInput();
@@ -1027,7 +1027,7 @@ namespace LorneRo
             }
             // Pretty display pieces
             DrawPickedTriangle();
-            DrawText();
+            PlacePlayerPiece();
             if(menushow)
                 DrawMenu();
             DrawScores();
@@ -1055,19 +1055,19 @@ namespace LorneRo
             // XNA 3.1 sprites blend without premultiplied alpha, which the menu's fade relies on.
             menuSprite.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             Texture2D texture = Content.Load<Texture2D>("Artwork/Menu/menu");
-            // The menu's alpha follows menupos, clamped to a byte.
-            menuSprite.Draw(texture, new Vector2(243, 120), new Color(255,255,255,MathHelper.Clamp(menupos, 0, 255)));
+            // The menu fades with menualpha, clamped to a byte.
+            menuSprite.Draw(texture, new Vector2(243, 120), new Color(255,255,255,MathHelper.Clamp(menualpha, 0, 255)));
             //Draw the level on the menu, depending on the current number
             switch(level)
             {
                 case 1: texture = Content.Load<Texture2D>("Artwork/Menu/level");
-                    menuSprite.Draw(texture, new Vector2(534, 310), new Color(255, 255, 255, MathHelper.Clamp(menupos, 0, 255))); 
+                    menuSprite.Draw(texture, new Vector2(534, 310), new Color(255, 255, 255, MathHelper.Clamp(menualpha, 0, 255))); 
                     break;
                 case 2: texture = Content.Load<Texture2D>("Artwork/Menu/level");
-                    menuSprite.Draw(texture, new Vector2(534, 337), new Color(255, 255, 255, MathHelper.Clamp(menupos, 0, 255)));
+                    menuSprite.Draw(texture, new Vector2(534, 337), new Color(255, 255, 255, MathHelper.Clamp(menualpha, 0, 255)));
                     break;
                 case 3: texture = Content.Load<Texture2D>("Artwork/Menu/level");
-                    menuSprite.Draw(texture, new Vector2(534, 365), new Color(255, 255, 255, MathHelper.Clamp(menupos, 0, 255)));
+                    menuSprite.Draw(texture, new Vector2(534, 365), new Color(255, 255, 255, MathHelper.Clamp(menualpha, 0, 255)));
                     break;
                 default:
                     break;
@@ -1106,7 +1106,7 @@ namespace LorneRo
 
         }
         //Place the player's piece on the picked grid position when the mouse is clicked
-       private void DrawText()
+        private void PlacePlayerPiece()
         {
             if (gamemode && pickedModelId != -1)
             {

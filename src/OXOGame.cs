@@ -641,7 +641,7 @@ namespace LorneRo
             cursor = new Cursor(this, Content);
             Components.Add(cursor);
         }
-        // Must contain Code to handle exit events
+        // Set up the camera's projection and save the game on exit
         protected override void Initialize()
         {
             // Setup camera
@@ -696,7 +696,7 @@ namespace LorneRo
                 pieces.Add(br.ReadString());
             return pieces;
         }
-        // Must contain code to load graphical models and textures
+        // Load the grid, the sprites, the font and the picking effect, then resume a saved game
         protected override void LoadContent()
         {
             float xpos = -0.5f;
@@ -792,7 +792,7 @@ namespace LorneRo
 
             }
         }
-        // Must contain Code to update the game
+        // Fade the menu, handle input, then turn the camera and pick a cell during a game
         protected override void Update(GameTime gameTime)
         {
             //menumode signals that the menu has been opened,
@@ -1000,8 +1000,7 @@ namespace LorneRo
             }
             result = dist;
         }
-        // Must contain code to draw models and update rendered graphics
-        // Render array of applicable backsplash states and board start states for gameplay and for opponent, add move when needed
+        // Draw the background, the grid, the pieces, the picked triangle, the menu and the scores
 
         protected override void Draw(GameTime gameTime)
         {

@@ -175,7 +175,6 @@ namespace LorneRo
             int tzindex = 0;
             String tznext = "";
 
-
             //For every layer of 3 x 3 pieces
             for (int z = 0; (z < 3) && (!win); z++)
             {
